@@ -21,8 +21,8 @@ public class ZombieManager : MonoBehaviour
     void Start()
     {
         GUICountZombie.count = countZombie0;
-        GUICountZombie.count = countZombie1;
-        GUICountZombie.count = countZombie2;
+        GUIcountZombie2.text = countZombie1 + string.Empty;
+        GUIcountZombie3.text = countZombie2 + string.Empty;
         // Clones count−1 copies at the prefab's own position: count 3 adds 2, count 0 or 1 adds
         // none.
         for (int i = 0; i < countZombie0-1; i++)
