@@ -57,6 +57,7 @@ public static class Scenes
         }
         PowerUp("speedIcon", 2, "speed", 1);
         PowerUp("lifeIcon", 4, "heal", 0);
+        PowerUp("speedIcon", 6, "speed", 1);
 
         Canhao turret = Make("turret", 10, 4, "turret").AddComponent<Canhao>();
         turret.cooldown = 0.5f;

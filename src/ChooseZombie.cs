@@ -36,6 +36,14 @@ public class ChooseZombie : MonoBehaviour {
     private static bool DragDropedKind1;
     private static bool DragDropedKind2;
 
+    /// <summary>
+    /// The frame in which that kind's cooldown last fell, so it falls once a frame however many of
+    /// its icons are left.
+    /// </summary>
+    private static int lastFrameKind0;
+    private static int lastFrameKind1;
+    private static int lastFrameKind2;
+
     private Sprite spriteEnabled;
     public Sprite spriteDisable;
     // Use this for initialization
@@ -77,7 +85,11 @@ public class ChooseZombie : MonoBehaviour {
                 {
                     // 0.1 per second of scaled time, so a cooldown of 2 lasts 20 seconds and halts
                     // during pause.
-                    coolDownZumbiKind0 -= 0.1f * Time.deltaTime;
+                    if (lastFrameKind0 != Time.frameCount)
+                    {
+                        lastFrameKind0 = Time.frameCount;
+                        coolDownZumbiKind0 -= 0.1f * Time.deltaTime;
+                    }
                     print("coolDownZombie " + coolDownZumbiKind0);
                     if (gameObject.GetComponent<SpriteRenderer>().sprite != spriteDisable)
                     {
@@ -107,7 +119,11 @@ public class ChooseZombie : MonoBehaviour {
                 if (coolDownZumbiKind1 > 0)
                 {
                     print("in");
-                    coolDownZumbiKind1 -= 0.1f * Time.deltaTime;
+                    if (lastFrameKind1 != Time.frameCount)
+                    {
+                        lastFrameKind1 = Time.frameCount;
+                        coolDownZumbiKind1 -= 0.1f * Time.deltaTime;
+                    }
                     print("coolDownZombie " + coolDownZumbiKind1);
                     if (gameObject.GetComponent<SpriteRenderer>().sprite != spriteDisable)
                     {
@@ -134,7 +150,11 @@ public class ChooseZombie : MonoBehaviour {
             {
                 if (coolDownZumbiKind2 > 0)
                 {
-                    coolDownZumbiKind2 -= 0.1f * Time.deltaTime;
+                    if (lastFrameKind2 != Time.frameCount)
+                    {
+                        lastFrameKind2 = Time.frameCount;
+                        coolDownZumbiKind2 -= 0.1f * Time.deltaTime;
+                    }
                     print("coolDownZombie " + coolDownZumbiKind2);
                     if (gameObject.GetComponent<SpriteRenderer>().sprite != spriteDisable)
                     {

@@ -18,6 +18,10 @@ public class DragPowerUp : MonoBehaviour
     /// </summary>
     private static float coolDownZumbi;
     private static bool DragDroped;
+    /// <summary>
+    /// The frame in which the shared cooldown last fell, so it falls once a frame however many icons are left.
+    /// </summary>
+    private static int lastFrame;
 
     private Sprite spriteEnabled;
     public Sprite spriteDisable;
@@ -39,7 +43,11 @@ public class DragPowerUp : MonoBehaviour
             {
                 // Falls 0.1 per second of scaled time, so the default 2 takes 20 seconds and stops
                 // while timeScale is 0.
-                coolDownZumbi -= 0.1f * Time.deltaTime;
+                if (lastFrame != Time.frameCount)
+                {
+                    lastFrame = Time.frameCount;
+                    coolDownZumbi -= 0.1f * Time.deltaTime;
+                }
                 print("coolDownDrag " + coolDownZumbi);
                 if (gameObject.GetComponent<SpriteRenderer>().sprite != spriteDisable)
                 {

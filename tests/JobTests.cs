@@ -88,6 +88,8 @@ public class JobTests
         Assert.Equal(2, Named("icon0").Length);
         Assert.All(Named("icon0"), icon => Assert.Equal("grey", SpriteOf(icon)));
         Play("wait 6");
+        Assert.All(Named("icon0"), icon => Assert.Equal("grey", SpriteOf(icon)));
+        Play("wait 5");
         Assert.All(Named("icon0"), icon => Assert.Equal("icon0", SpriteOf(icon)));
     }
 
@@ -154,7 +156,9 @@ public class JobTests
         Assert.All(GameObject.FindGameObjectsWithTag("way"), way => Assert.Equal(new Color(255, 255, 255), way.GetComponent<SpriteRenderer>().color));
         Assert.Equal(new Vector3(4, -4, 0), At("speed"));
         Assert.Equal("grey", SpriteOf(GameObject.Find("lifeIcon")));
-        Play("wait 6");
+        Play("wait 3");
+        Assert.Equal("grey", SpriteOf(GameObject.Find("lifeIcon")));
+        Play("wait 3");
         Assert.Equal("lifeIcon", SpriteOf(GameObject.Find("lifeIcon")));
     }
 

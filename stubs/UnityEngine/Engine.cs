@@ -43,6 +43,7 @@ namespace UnityEngine
         /// </summary>
         public static void Frame()
         {
+            Time.frameCount++;
             if (nextLevel != null)
             {
                 objects.Clear();
@@ -192,6 +193,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1;
+        public static int frameCount;
 
         public static float deltaTime
         {
