@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class ChooseZombie : MonoBehaviour {
 
-    private Vector3 aux;
+    private Vector3 destino;
     private bool colidiu;
     public float distanciaMinima;
     public Transform zombie;
@@ -53,10 +53,10 @@ public class ChooseZombie : MonoBehaviour {
         // Needs an object named "ZombieManager" in the scene; Find returns null otherwise and
         // GetComponent then throws.
         GameObject zombieManager = GameObject.Find("ZombieManager");
-        ZombieManager zombieManajer = zombieManager.GetComponent<ZombieManager>();
-        defaultCoolDownZumbiKind0 = zombieManajer.defaultCoolDownZumbiKind0;
-        defaultCoolDownZumbiKind1 = zombieManajer.defaultCoolDownZumbiKind1;
-        defaultCoolDownZumbiKind2 = zombieManajer.defaultCoolDownZumbiKind2;
+        ZombieManager manager = zombieManager.GetComponent<ZombieManager>();
+        defaultCoolDownZumbiKind0 = manager.defaultCoolDownZumbiKind0;
+        defaultCoolDownZumbiKind1 = manager.defaultCoolDownZumbiKind1;
+        defaultCoolDownZumbiKind2 = manager.defaultCoolDownZumbiKind2;
         // Only the counter for this icon's kind is refilled; kinds outside 0–2 refill nothing.
         if(kind == 0){
         coolDownZumbiKind0 = defaultCoolDownZumbiKind0;
@@ -204,27 +204,27 @@ public class ChooseZombie : MonoBehaviour {
     {
         // Accepted only within distanciaMinima of the last posInicial entered; colidiu stays true
         // once set.
-        if (colidiu && Vector3.Distance(this.transform.position, aux) < distanciaMinima)
+        if (colidiu && Vector3.Distance(this.transform.position, destino) < distanciaMinima)
         {
             // Looked up by name again, with the same requirement as in Start.
-            ZombieManager zombieManajer = GameObject.Find("ZombieManager").GetComponent<ZombieManager>();
+            ZombieManager manager = GameObject.Find("ZombieManager").GetComponent<ZombieManager>();
             if (kind == 0)
             {
                 DragDropedKind0 = true;
-                zombieManajer.removeCountZombies(0);
+                manager.removeCountZombies(0);
             }
             else if (kind == 1)
             {
                 DragDropedKind1 = true;
-                zombieManajer.removeCountZombies(1);
+                manager.removeCountZombies(1);
             }
             else if (kind == 2)
             {
                 DragDropedKind2 = true;
-                zombieManajer.removeCountZombies(2);
+                manager.removeCountZombies(2);
             }
             // Spawned at the spot's position, not at the pointer.
-            Instantiate(zombie, aux, Quaternion.identity);
+            Instantiate(zombie, destino, Quaternion.identity);
             // The cooldown lives on in the statics after this icon is destroyed.
             Destroy(this.gameObject);
         }
@@ -241,7 +241,7 @@ public class ChooseZombie : MonoBehaviour {
         if (collider.tag == "posInicial")
         {
             colidiu = true;
-            aux = collider.transform.position;
+            destino = collider.transform.position;
             print("colidiu");
         }
     }

@@ -7,7 +7,7 @@ using UnityEngine;
 public class DragPowerUp : MonoBehaviour
 {
 
-    private Vector3 aux;
+    private Vector3 destino;
     private bool colidiu;
     public float distanciaMinima;
     public Transform bain;
@@ -88,12 +88,12 @@ public class DragPowerUp : MonoBehaviour
     }
     void OnMouseUp()
     {
-        // aux is the last "way" entered and colidiu stays true once set, so only the distance to
-        // that way decides the drop.
-        if (colidiu && Vector3.Distance(this.transform.position, aux) < distanciaMinima)
+        // destino is the last "way" entered and colidiu stays true once set, so only the distance
+        // to that way decides the drop.
+        if (colidiu && Vector3.Distance(this.transform.position, destino) < distanciaMinima)
         {
             DragDroped = true;
-            Instantiate(bain, aux, Quaternion.identity);
+            Instantiate(bain, destino, Quaternion.identity);
             // The shared static cooldown keeps running on the other icons after this one is gone.
             Destroy(this.gameObject);
         }
@@ -114,7 +114,7 @@ public class DragPowerUp : MonoBehaviour
         if (collider.tag == "way")
         {
             colidiu = true;
-            aux = collider.transform.position;
+            destino = collider.transform.position;
             print("colidiu");
         }
     }
