@@ -29,7 +29,7 @@ public class BarraLife : MonoBehaviour
         life +=  tamanho * resistenciaTiro;
         transform.localScale = new Vector3(transform.localScale.x + tamanho * resistenciaTiro, transform.localScale.y, transform.localScale.z);
             }
-    public void resertLife()
+    public void resetLife()
     {
         life = 1;
         transform.localScale = new Vector3(1, transform.localScale.y, transform.localScale.z);

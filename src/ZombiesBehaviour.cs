@@ -129,7 +129,7 @@ public class ZombiesBehaviour : MonoBehaviour {
         {
             PowerUP powerup = collider.GetComponent<PowerUP>();
             if(powerup.kind == 0){
-                GetComponentInChildren<BarraLife>().resertLife();
+                GetComponentInChildren<BarraLife>().resetLife();
             }else if(powerup.kind == 1){
                 // Stacks: two speed bonuses give 16 times the speed.
                 speed*= 4;              
