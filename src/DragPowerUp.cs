@@ -19,7 +19,8 @@ public class DragPowerUp : MonoBehaviour
     private static float coolDownZumbi;
     private static bool DragDroped;
     /// <summary>
-    /// The frame in which the shared cooldown last fell, so it falls once a frame however many icons are left.
+    /// The frame in which the shared cooldown last fell, so it falls once a frame however many icons
+    /// are left.
     /// </summary>
     private static int lastFrame;
 
